@@ -26,22 +26,22 @@ public class Common_Class
 				return;
 			}
 
-			if (!Directory.Exists(constr_fi.DirectoryName + "\\Backup"))
+			if (!Directory.Exists(Path.Combine(constr_fi.DirectoryName, "Backup")))
 			{
-				Directory.CreateDirectory(constr_fi.DirectoryName + "\\Backup");
+				Directory.CreateDirectory(Path.Combine(constr_fi.DirectoryName, "Backup"));
 			}
 
 			if (File.Exists(constr_fi.FullName))
 			{
 				// Backup name pattern: <save name>.bak.dd-MM-yyyy_HH-mm-ss in a Backup folder
 				// beside the save.
-				File.Copy(constr_fi.FullName, constr_fi.DirectoryName + "\\Backup\\" + constr_fi.Name + ".bak." + constr_CurrentTmeStamp, true);
+				File.Copy(constr_fi.FullName, Path.Combine(constr_fi.DirectoryName, "Backup", constr_fi.Name + ".bak." + constr_CurrentTmeStamp), true);
 			}
 			// SaveGameInfo sits next to the save and gets the same timestamp, so the pair can be
 			// restored together.
-			if (File.Exists(constr_fi.DirectoryName + "\\SaveGameInfo"))
+			if (File.Exists(Path.Combine(constr_fi.DirectoryName, "SaveGameInfo")))
 			{
-				File.Copy(constr_fi.DirectoryName + "\\SaveGameInfo", constr_fi.DirectoryName + "\\Backup\\SaveGameInfo.bak." + constr_CurrentTmeStamp, true);
+				File.Copy(Path.Combine(constr_fi.DirectoryName, "SaveGameInfo"), Path.Combine(constr_fi.DirectoryName, "Backup", "SaveGameInfo.bak." + constr_CurrentTmeStamp), true);
 			}
 
 		}

@@ -211,12 +211,12 @@ namespace Sage
 
 			#region All Animals Section
 			/// <summary>
-			/// Covers farm animals, dogs, cats, slimes and horses. NPCs typed 'Pet' are not matched
-			/// here, unlike get_PetNodes.
+			/// Covers farm animals, pets, dogs, cats, slimes and horses.
 			/// </summary>
 			public static void set_all_Age(string AgeValue)
 			{
 				IEnumerable<XNode> niAnimals = ClassBuilders._docController.nodesReturn("//FarmAnimal|" +
+						"//NPC[@*[local-name() = 'type']='Pet']|" +
 						"//NPC[@*[local-name() = 'type']='Dog']|" +
 						"//NPC[@*[local-name() = 'type']='Cat']|" +
 						"//NPC[@*[local-name() = 'type']='GreenSlime']|" +
@@ -230,11 +230,12 @@ namespace Sage
 			}
 
 			/// <summary>
-			/// Only farm animals, dogs and cats. Slimes and horses keep their values.
+			/// Only farm animals, pets, dogs and cats. Slimes and horses keep their values.
 			/// </summary>
 			public static void set_all_FriendshipLevels(string friendshipPoints)
 			{
 				IEnumerable<XNode> niAnimals = ClassBuilders._docController.nodesReturn("//FarmAnimal|" +
+						"//NPC[@*[local-name() = 'type']='Pet']|" +
 						"//NPC[@*[local-name() = 'type']='Dog']|" +
 						"//NPC[@*[local-name() = 'type']='Cat']", null);
 

@@ -93,7 +93,7 @@ public class docController
 
 	public XNamespace xsdXNamespace()
 	{
-		XNamespace xsd = "http://www.w3.org/2001/XMLSchema-instance";
+		XNamespace xsd = "http://www.w3.org/2001/XMLSchema";
 		return xsd;
 	}
 

@@ -1,5 +1,6 @@
 using System.Xml.Linq;
 using System;
+using System.IO;
 
 namespace Sage.miscClasses
 {
@@ -173,11 +174,29 @@ namespace Sage.miscClasses
             string farmhandRef = DateTime.Now.Ticks.ToString();
             ClassBuilders._docController.nodeUpdate("indoors/farmhandReference", farmhandRef, rootnode);
         }
+        /// <summary>
+        /// Puts the farmhand kept in FarmHand.xml, beside the loaded save, in place of the cabin's
+        /// farmhand. With no such file, or no farmhand in the cabin, nothing changes.
+        /// </summary>
         public static void Import_Cabin_FarmHand(XNode rootnode)
         {
+            string farmHandFile = Path.Combine(new FileInfo(ClassBuilders._docController.xDoc_File).DirectoryName, "FarmHand.xml");
+            XNode farmhandNode = ClassBuilders._docController.nodeReturn("indoors/farmhand", rootnode);
+            if (farmhandNode == null || !File.Exists(farmHandFile))
+                return;
+            ClassBuilders._docController.nodeReplace(File.ReadAllText(farmHandFile), farmhandNode);
         }
+        /// <summary>
+        /// Writes the cabin's farmhand to FarmHand.xml beside the loaded save. A cabin with no
+        /// farmhand writes nothing.
+        /// </summary>
         public static void Export_Cabin_FarmHand(XNode rootnode)
         {
+            string farmHandFile = Path.Combine(new FileInfo(ClassBuilders._docController.xDoc_File).DirectoryName, "FarmHand.xml");
+            XNode farmhandNode = ClassBuilders._docController.nodeReturn("indoors/farmhand", rootnode);
+            if (farmhandNode == null)
+                return;
+            File.WriteAllText(farmHandFile, farmhandNode.ToString());
         }
         #endregion Cabin
         #endregion Methods

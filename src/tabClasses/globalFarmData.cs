@@ -339,7 +339,7 @@ namespace Sage.tabClasses
             //magic number is the event ID that gets recorded in event seen logs. 
             ClassBuilders._docController.nodeDelete("SaveGame/player/eventsSeen/int[text()='65']");
             //This line removes current choice from save file.
-            ClassBuilders._docController.nodeDelete("player/caveChoice");
+            ClassBuilders._docController.nodeDelete("player/caveChoice", RootNode);
             return;
         }
         /// <summary>

@@ -12,16 +12,24 @@ using Xunit;
 
 namespace Sage.Tests
 {
-	public class JobTests
+	public class JobTests : IDisposable
 	{
 		static docController doc => ClassBuilders._docController;
+
+		string tempDir;
+
+		public void Dispose()
+		{
+			if (tempDir != null)
+				Directory.Delete(tempDir, true);
+		}
 
 		/// <summary>
 		/// Copies the kept save and its SaveGameInfo into a new folder and loads the copy.
 		/// </summary>
-		static string Load()
+		string Load()
 		{
-			string dir = Directory.CreateTempSubdirectory("sage").FullName;
+			string dir = tempDir = Directory.CreateTempSubdirectory("sage").FullName;
 			foreach (string file in Directory.GetFiles(Path.Combine(AppContext.BaseDirectory, "saves")))
 				File.Copy(file, Path.Combine(dir, Path.GetFileName(file)));
 			doc.load_Document(Path.Combine(dir, "Farm_1"));

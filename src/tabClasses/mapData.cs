@@ -21,29 +21,29 @@ namespace Sage.tabClasses
                 // read changes when the next read happens.
                 _mapList.Clear();
                 CS_MapItems singleLocation;
-                foreach (XNode drink in ClassBuilders._docController.nodesReturn("SaveGame/locations/GameLocation"))
+                foreach (XNode location in ClassBuilders._docController.nodesReturn("SaveGame/locations/GameLocation"))
                 {
                     singleLocation = new CS_MapItems();
-                    singleLocation.Display = ClassBuilders._docController.nodeValue("name", "", drink);
-                    singleLocation.xNode = drink;
+                    singleLocation.Display = ClassBuilders._docController.nodeValue("name", "", location);
+                    singleLocation.xNode = location;
                     _mapList.Add(singleLocation);
                 }
                 CS_MapItems singleBuildingIndoor;
                 // The type attribute is matched with local-name(), so its namespace prefix does
                 // not affect the match.
-                foreach (XNode dish in ClassBuilders._docController.nodesReturn("SaveGame/locations/GameLocation/buildings/Building/indoors[@*[local-name() = 'type']='Shed']"))
+                foreach (XNode shed in ClassBuilders._docController.nodesReturn("SaveGame/locations/GameLocation/buildings/Building/indoors[@*[local-name() = 'type']='Shed']"))
                 {
                     singleBuildingIndoor = new CS_MapItems();
-                    singleBuildingIndoor.Display = ClassBuilders._docController.nodeValue("name", "", dish);
-                    singleBuildingIndoor.xNode = dish;
+                    singleBuildingIndoor.Display = ClassBuilders._docController.nodeValue("name", "", shed);
+                    singleBuildingIndoor.xNode = shed;
                     _mapList.Add(singleBuildingIndoor);
                 }
                 CS_MapItems singleAnimalIndoor;
-                foreach (XNode trick in ClassBuilders._docController.nodesReturn("SaveGame/locations/GameLocation/buildings/Building/indoors[@*[local-name() = 'type']='AnimalHouse']"))
+                foreach (XNode animalHouse in ClassBuilders._docController.nodesReturn("SaveGame/locations/GameLocation/buildings/Building/indoors[@*[local-name() = 'type']='AnimalHouse']"))
                 {
                     singleAnimalIndoor = new CS_MapItems();
-                    singleAnimalIndoor.Display = ClassBuilders._docController.nodeValue("name", "", trick);
-                    singleAnimalIndoor.xNode = trick;
+                    singleAnimalIndoor.Display = ClassBuilders._docController.nodeValue("name", "", animalHouse);
+                    singleAnimalIndoor.xNode = animalHouse;
                     _mapList.Add(singleAnimalIndoor);
                 }
                 CS_MapItems singleFarmHouseIndoor;

@@ -35,17 +35,17 @@ namespace Sage.tabClasses
                     }
                     // Farmhands held inside cabin interiors. Each backpack is labelled with its
                     // farmhand's name when one is present.
-                    foreach (XNode farmHandCoop in ClassBuilders._docController.nodesReturn("SaveGame/locations/GameLocation/buildings/Building/indoors[@*[local-name() = 'type']='Cabin']/farmhand/items"))
+                    foreach (XNode cabinFarmHand in ClassBuilders._docController.nodesReturn("SaveGame/locations/GameLocation/buildings/Building/indoors[@*[local-name() = 'type']='Cabin']/farmhand/items"))
                     {
                         string catName = "BackPack";
-                        if (ClassBuilders._docController.nodeReturn("ancestor::farmhand/name", farmHandCoop) != null)
+                        if (ClassBuilders._docController.nodeReturn("ancestor::farmhand/name", cabinFarmHand) != null)
                         {
-                            catName = catName + " - " + ClassBuilders._docController.nodeValue("ancestor::farmhand/name", "", farmHandCoop);
+                            catName = catName + " - " + ClassBuilders._docController.nodeValue("ancestor::farmhand/name", "", cabinFarmHand);
                         }
                         playerInventory = new CS_StorageItems
                         {
                             Display = catName,
-                            xNode = farmHandCoop
+                            xNode = cabinFarmHand
                         };
                         _storageList.Add(playerInventory);
                     }
@@ -79,17 +79,17 @@ namespace Sage.tabClasses
                     }
                     // Cabin fridges. ancestor::indoors ties each fridge to the farmhand of the
                     // same interior.
-                    foreach (XNode coopChest in ClassBuilders._docController.nodesReturn("SaveGame/locations/GameLocation/buildings/Building/indoors[@*[local-name() = 'type']='Cabin']/fridge/items"))
+                    foreach (XNode cabinFridge in ClassBuilders._docController.nodesReturn("SaveGame/locations/GameLocation/buildings/Building/indoors[@*[local-name() = 'type']='Cabin']/fridge/items"))
                     {
                         string catName = "Fridge";
-                        if (ClassBuilders._docController.nodeReturn("ancestor::indoors/farmhand/name", coopChest) != null)
+                        if (ClassBuilders._docController.nodeReturn("ancestor::indoors/farmhand/name", cabinFridge) != null)
                         {
-                            catName = catName + " - " + ClassBuilders._docController.nodeValue("ancestor::indoors/farmhand/name", "", coopChest);
+                            catName = catName + " - " + ClassBuilders._docController.nodeValue("ancestor::indoors/farmhand/name", "", cabinFridge);
                         }
                         playerInventory = new CS_StorageItems
                         {
                             Display = catName,
-                            xNode = coopChest
+                            xNode = cabinFridge
                         };
                         _storageList.Add(playerInventory);
                     }

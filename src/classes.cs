@@ -15,7 +15,7 @@ namespace Sage
 		/// </summary>
 		public static bool IsEmpty<T>(this System.Collections.Generic.IEnumerable<T> list)
 		{
-			if ((object)list is ICollection<T>)
+			if (list is ICollection<T>)
 				return ((ICollection<T>)list).Count == 0;
 			return !list.Any();
 		}
@@ -27,7 +27,7 @@ namespace Sage
 		/// Wraps one animal element. Every property reads or writes child elements of RootNode
 		/// through the shared docController.
 		/// </summary>
-		public class animalData:object
+		public class animalData
 		{
 			#region Main Animal Data
 			private static List<animalData> _animalList = new List<animalData>();

@@ -12,7 +12,7 @@ using Xunit;
 
 namespace Sage.Tests
 {
-	public class JobTests : IDisposable
+	public class SageTests : IDisposable
 	{
 		static docController doc => ClassBuilders._docController;
 
@@ -38,9 +38,9 @@ namespace Sage.Tests
 
 		static XNode Cabin(string name) => doc.nodeReturn("//Building[indoors/name='" + name + "']");
 
-		// Job 1: open and save a save file.
+		// Open and save a save file.
 		[Fact]
-		public void Job1_SaveBacksUpTheSaveAndSaveGameInfoThenWrites()
+		public void SaveBacksUpTheSaveAndSaveGameInfoThenWrites()
 		{
 			string dir = Load();
 			globalFarmData.globalFarmDataObject.farmName = "Oak";
@@ -59,7 +59,7 @@ namespace Sage.Tests
 		}
 
 		[Fact]
-		public void Job1_MissingFileKeepsTheDocumentAndNoDocumentIsReported()
+		public void MissingFileKeepsTheDocumentAndNoDocumentIsReported()
 		{
 			string dir = Load();
 			XDocument loaded = doc.xDoc;
@@ -74,9 +74,9 @@ namespace Sage.Tests
 			Assert.False(Directory.Exists(Path.Combine(dir, "Backup")));
 		}
 
-		// Job 2: read and edit any element or attribute.
+		// Read and edit any element or attribute.
 		[Fact]
-		public void Job2_ReadsAndEditsElementsAndAttributes()
+		public void ReadsAndEditsElementsAndAttributes()
 		{
 			Load();
 			XNode player = doc.nodeReturn("SaveGame/player");
@@ -107,7 +107,7 @@ namespace Sage.Tests
 		}
 
 		[Fact]
-		public void Job2_MissingEmptyAndInvalidPathsGiveTheirOwnResults()
+		public void MissingEmptyAndInvalidPathsGiveTheirOwnResults()
 		{
 			Load();
 			XNode player = doc.nodeReturn("SaveGame/player");
@@ -135,9 +135,9 @@ namespace Sage.Tests
 			Assert.Null(doc.nodeAdd(doc.nodeCreate("a"), null));
 		}
 
-		// Job 3: farm-wide settings.
+		// Farm-wide settings.
 		[Fact]
-		public void Job3_ReadsAndEditsFarmWideSettings()
+		public void ReadsAndEditsFarmWideSettings()
 		{
 			Load();
 			globalFarmData farm = globalFarmData.globalFarmDataObject;
@@ -160,7 +160,7 @@ namespace Sage.Tests
 		}
 
 		[Fact]
-		public void Job3_WhichFarmAndSeasonMapUnknownValues()
+		public void WhichFarmAndSeasonMapUnknownValues()
 		{
 			Load();
 			globalFarmData farm = globalFarmData.globalFarmDataObject;
@@ -177,9 +177,9 @@ namespace Sage.Tests
 			Assert.Equal(globalFarmData.Seasons.spring, farm.CurrentSeason);
 		}
 
-		// Job 4: farmers.
+		// Farmers.
 		[Fact]
-		public void Job4_ListsHostThenCabinFarmhandsAndEditsThem()
+		public void ListsHostThenCabinFarmhandsAndEditsThem()
 		{
 			Load();
 			Assert.Equal(new[] { "Ann", "Bob", "Cid" }, farmerData.farmerList.Select(f => f.name));
@@ -215,7 +215,7 @@ namespace Sage.Tests
 		}
 
 		[Fact]
-		public void Job4_FarmhandsListWinsOverCabinsAndHouseUpgradeDefersOneStep()
+		public void FarmhandsListWinsOverCabinsAndHouseUpgradeDefersOneStep()
 		{
 			Load();
 			doc.nodeAdd(doc.nodeReadString("<farmhands><Farmer><name>Dee</name></Farmer></farmhands>"), doc.nodeReturn("SaveGame"));
@@ -228,9 +228,9 @@ namespace Sage.Tests
 			Assert.Equal(new[] { "0", "0" }, new[] { host.houseUpgradeLevel, doc.nodeValue("daysUntilHouseUpgrade", "", host.RootNode) });
 		}
 
-		// Job 5: animals.
+		// Animals.
 		[Fact]
-		public void Job5_ListsAnimalsAndSetsAllOfThem()
+		public void ListsAnimalsAndSetsAllOfThem()
 		{
 			Load();
 			var animals = animalData.animalList;
@@ -251,7 +251,7 @@ namespace Sage.Tests
 		}
 
 		[Fact]
-		public void Job5_OlderLayoutOnlyWithoutInt64AndTypeFallbacks()
+		public void OlderLayoutOnlyWithoutInt64AndTypeFallbacks()
 		{
 			Load();
 			XNode farm = doc.nodeReturn("//GameLocation[name='Farm']");
@@ -264,9 +264,9 @@ namespace Sage.Tests
 			Assert.Equal("", animalData.GetAnimalType(doc.nodeCreate("FarmAnimal")));
 		}
 
-		// Job 6: storage.
+		// Storage.
 		[Fact]
-		public void Job6_ListsContainersWithLabelsAndEditsAnItem()
+		public void ListsContainersWithLabelsAndEditsAnItem()
 		{
 			Load();
 			var storage = storageData.storageList;
@@ -282,7 +282,7 @@ namespace Sage.Tests
 		}
 
 		[Fact]
-		public void Job6_LabelsFromFarmhandsListAndChestNames()
+		public void LabelsFromFarmhandsListAndChestNames()
 		{
 			Load();
 			doc.nodeAdd(doc.nodeReadString("<farmhands><Farmer><name>Dee</name><items/></Farmer></farmhands>"), doc.nodeReturn("SaveGame"));
@@ -295,9 +295,9 @@ namespace Sage.Tests
 			Assert.Null(storageData.itemsReturn(null));
 		}
 
-		// Job 7: maps.
+		// Maps.
 		[Fact]
-		public void Job7_ListsLocationsAndInteriorsSortedByName()
+		public void ListsLocationsAndInteriorsSortedByName()
 		{
 			Load();
 			var maps = mapData.mapList;
@@ -306,9 +306,9 @@ namespace Sage.Tests
 			Assert.Null(mapData.nodesReturn("characters/NPC", null));
 		}
 
-		// Job 8: relationships.
+		// Relationships.
 		[Fact]
-		public void Job8_ReadsAndSetsFriendshipPoints()
+		public void ReadsAndSetsFriendshipPoints()
 		{
 			Load();
 			XNode player = doc.nodeReturn("SaveGame/player");
@@ -322,9 +322,9 @@ namespace Sage.Tests
 			Assert.Equal(new[] { "500", "500" }, doc.nodesReturn("friendshipData/item/value/Friendship/Points", player).Select(n => ((XElement)n).Value));
 		}
 
-		// Job 9: building upgrades.
+		// Building upgrades.
 		[Fact]
-		public void Job9_ConvertsBuildings()
+		public void ConvertsBuildings()
 		{
 			Load();
 			XNode shed = doc.nodeReturn("//Building[buildingType='Shed']");
@@ -345,7 +345,7 @@ namespace Sage.Tests
 		}
 
 		[Fact]
-		public void Job9_FarmHouseRaisesOneStepShortButLowersAtOnce()
+		public void FarmHouseRaisesOneStepShortButLowersAtOnce()
 		{
 			Load();
 			globalFarmData farm = globalFarmData.globalFarmDataObject;
@@ -355,9 +355,9 @@ namespace Sage.Tests
 			Assert.Equal(new[] { "1", "0" }, new[] { farm.houseUpgradeLevel, doc.nodeValue("SaveGame/player/daysUntilHouseUpgrade") });
 		}
 
-		// Job 10: cabin farmhands.
+		// Cabin farmhands.
 		[Fact]
-		public void Job10_DeletesExportsAndImportsCabinFarmhands()
+		public void DeletesExportsAndImportsCabinFarmhands()
 		{
 			string dir = Load();
 			buildingFunctions.Delete_Cabin_FarmHand(Cabin("Cabin2"));
@@ -371,7 +371,7 @@ namespace Sage.Tests
 		}
 
 		[Fact]
-		public void Job10_ImportWithoutAFileLeavesTheCabin()
+		public void ImportWithoutAFileLeavesTheCabin()
 		{
 			Load();
 			buildingFunctions.Import_Cabin_FarmHand(Cabin("Cabin2"));
